@@ -57,15 +57,15 @@ namespace Sample04_Translucency
 				myForm.PutMovieFromStream(embeddedResStream);
 
 				// Setup form size
-				myForm.Width  = 400;
 				// The size is set after the movie is loaded and before centering, because the
 				// centering math reads Width and Height.
+				myForm.Width  = 400;
 				myForm.Height = 400;
 
 				// Setup form position
-				myForm.Left   = Screen.PrimaryScreen.WorkingArea.Width  / 2 - myForm.Width / 2;
 				// Centering uses the primary screen's working area without its origin. Example:
 				// with a 1920 wide area and a 400 wide form, Left = 960 - 200 = 760.
+				myForm.Left   = Screen.PrimaryScreen.WorkingArea.Width  / 2 - myForm.Width / 2;
 				myForm.Top    = Screen.PrimaryScreen.WorkingArea.Height / 2 - myForm.Height / 2;
 
 				// Optional, because flash movie's property "Play" is "true" by default

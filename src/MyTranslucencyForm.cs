@@ -48,10 +48,10 @@ namespace Sample04_Translucency
 			// Set text of the form
 			this.Text = "You can create cool semitransparent forms with F-IN-BOX!";
 
-			// Create "Minimize" item of context menu
-			MenuItem itemMinimize = new MenuItem();
 			// Each menu item is wired to its handler before it is added; the order of the Add
 			// calls sets the order shown in the menu.
+			// Create "Minimize" item of context menu
+			MenuItem itemMinimize = new MenuItem();
 			itemMinimize.Text = "Minimize";
 			itemMinimize.Click += new EventHandler(this.OnMenuMinimize);
 			m_ContextMenu.MenuItems.Add(itemMinimize);
@@ -95,19 +95,19 @@ namespace Sample04_Translucency
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
 			// Save current mouse coordinates
-			m_nX = Left + e.X;
 			// The anchor is the pointer position in screen coordinates, so later moves can be
 			// measured against it even after the window itself has moved.
+			m_nX = Left + e.X;
 			m_nY = Top + e.Y;
 			// Save window position
 			m_nLeft = Left;
-			// Capture keeps mouse-move events coming after the pointer leaves the window, so a
-			// fast drag does not drop the window behind.
 			m_nTop = Top;
 
 			// Capture mouse pointer
 			// all mouse events will be sent to the window
 			// even if mouse pointer will be moved outside of the window
+			// Capture keeps mouse-move events coming after the pointer leaves the window, so a
+			// fast drag does not drop the window behind.
 			Capture = true;
 
 			// Invoke handler from parent class
@@ -124,10 +124,10 @@ namespace Sample04_Translucency
 			if (Capture)
 			{
 				// Move window
-				Left = m_nLeft + ( Left + e.X - m_nX );
 				// Left + e.X is the current pointer position on screen, so the window is shifted
 				// by the pointer's offset from the anchor. Example: anchor at 150 with Left 100;
 				// if the pointer reaches screen X 170, Left becomes 100 + 20 = 120.
+				Left = m_nLeft + ( Left + e.X - m_nX );
 				Top = m_nTop + ( Top + e.Y - m_nY );
 			}
 
