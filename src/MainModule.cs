@@ -8,7 +8,7 @@ using System.Reflection;
 namespace Sample04_Translucency
 {
 	/// <summary>
-	/// MainClass contains a single method entry point.
+	/// MainModule contains a single method entry point.
 	/// When the executable is loaded, the CLR looks for a static
 	/// Main method and executes it.
 	/// </summary>
